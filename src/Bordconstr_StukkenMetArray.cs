@@ -1,0 +1,9 @@
+namespace Garlenor
+{
+    /// <summary>
+    /// Its only member is dummy = 0, so default(T) equals it.
+    /// </summary>
+    public enum Bordconstr_StukkenMetArray
+    { dummy = 0 }
+
+}

@@ -1,0 +1,13 @@
+namespace Garlenor
+{
+    /// <summary>
+    /// The kinds of move processing.
+    /// </summary>
+    public enum ModusType
+    {
+        ZetSlagBlok,
+        ZuilSlag,
+        PromotieMetZerkSlag,
+        PromotieZonderZerkSlag
+    }
+}
