@@ -28,8 +28,8 @@ namespace Garlenor
         public static bool mSnelleAni = false;
         public static int mFormTop = 100;
         public static int mFormLeft = 213;
-        public static int mFormWidth = 185;
-        public static int mFormHeight = 400;
+        public static int mFormWidth = 599;
+        public static int mFormHeight = 342;
         public static int mFormWidthWhenUitleg = 600;
         public static int mFormHeightWhenUitleg = 300;
         public static double mRotX = -20;

@@ -21,42 +21,45 @@ namespace Garlenor
 
         #region public Methoden
 
-        public void UpdateDatabase(string pSqlString)
+        public void UpdateDatabase(string pSqlString, params object[] pParameters)
         {
             if (ManierVanSpelenClass.mSpelModus == 0)
             {
-                UpdateDatabaseRemote(pSqlString);
+                UpdateDatabaseRemote(pSqlString, pParameters);
             }
             else
             {
                 if (Algemeen.mForceerDatabaseRemote)
                 {
-                    UpdateDatabaseRemote(pSqlString);
+                    UpdateDatabaseRemote(pSqlString, pParameters);
                 }
                 else
                 {
-                    UpdateDatabaseLocal(pSqlString);
+                    UpdateDatabaseLocal(pSqlString, pParameters);
                 }
             }
         }
 
-        public void UpdateDatabaseLocal(string pSqlString)
+        public void UpdateDatabaseLocal(string pSqlString, params object[] pParameters)
         {
             String mDatabase = Configuratie.mLocalDatabaseDir + Configuratie.mNameLocalDatabase;
 
             m_DbConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mDatabase + ";";
             m_OleConnection = new OleDbConnection(m_DbConnectionString);
             mOleDbCommand = new OleDbCommand(pSqlString, m_OleConnection);
+            foreach (object lParameter in pParameters)
+                mOleDbCommand.Parameters.AddWithValue("?", lParameter);
             mDaOleData = new OleDbDataAdapter(mOleDbCommand);
             mDataSet = new DataSet();
             mDaOleData.Fill(mDataSet, Algemeen.mDataTableName);
         }
 
-        public void UpdateDatabaseRemote(string pSqlString)
+        public void UpdateDatabaseRemote(string pSqlString, params object[] pParameters)
         {
             InterfaceClass mInterfaceClass = new InterfaceClass();
             mInterfaceClass.SqlString = pSqlString;
             mInterfaceClass.GetDataTable = false;
+            mInterfaceClass.Parameters = pParameters;
             if (!string.IsNullOrEmpty(Algemeen.mSoortHandeling))
             {
                 mInterfaceClass.LoginNaam = Algemeen.mLoginNaam;

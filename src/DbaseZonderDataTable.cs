@@ -100,7 +100,7 @@ namespace Garlenor
         {
             Algemeen.mSoortHandeling = "zet";
             InsertBordMetActieString InsertBordMetActieString = new InsertBordMetActieString(pBord, pBordNewString);
-            this.UpdateDatabase(InsertBordMetActieString.mSqlString);
+            this.UpdateDatabase(InsertBordMetActieString.mSqlString, InsertBordMetActieString.mParameters);
             Algemeen.mSoortHandeling = "";
         }
 

@@ -20,17 +20,12 @@ namespace Garlenor
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            Thread t = new Thread(new ThreadStart(SplashThread));
-            t.IsBackground = true;
-            t.Name = "DlgOpstarten";
-            t.Priority = ThreadPriority.Highest;
-            t.Start();
+            // Mono's Windows Forms is not thread-safe: the splash is shown on this (UI) thread.
+            DlgOpstarten lDlgOpstarten = new DlgOpstarten();
+            lDlgOpstarten.Show();
+            lDlgOpstarten.Refresh();
 
             Application.Run(new MainformGarlenor());
-        }
-        private static void SplashThread()
-        {
-            Application.Run(new DlgOpstarten());
         }
     }
 }

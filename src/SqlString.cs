@@ -6,6 +6,7 @@ namespace Garlenor
     public class SqlString
     {
         public String mSqlString;
+        public object[] mParameters;
         public static string mLoginNaam;
         public static string mDateTimeKey;
 
