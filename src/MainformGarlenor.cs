@@ -327,6 +327,7 @@ namespace Garlenor
         private void StartAnimatie()
         {
             mBordOgl.AniZetStart();
+            mBordOgl.mAniRunning = !Algemeen.mAniFinished;
             mAnimatieLoopt = true;
             Redraw();
         }
