@@ -813,6 +813,12 @@ namespace Garlenor
             Redraw();
         }
 
+        private void glControl1_MouseEnter(object sender, EventArgs e)
+        {
+            // The wheel goes to the control with the focus.
+            glControl1.Focus();
+        }
+
         private void glControl1_MouseWheel(object sender, MouseEventArgs e)
         {
             ConfiguratieUserSettings.mZoom *= (e.Delta > 0) ? 1.1 : 1 / 1.1;

@@ -9,8 +9,8 @@ namespace Garlenor
     /// </summary>
     public class Meerslag
     {
-        public Stuk mStuk;
-        public bool mReeksBegonnen;
+        private Stuk mStuk;
+        private bool mReeksBegonnen;
 
         /// <summary>
         /// pStuk gets the actions. pReeksBegonnen is false for the first capture and true on the
