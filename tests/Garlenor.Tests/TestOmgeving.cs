@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Garlenor;
+
+namespace Garlenor.Tests
+{
+    /// <summary>
+    /// Test helpers: temp databases and settings for one test, the window's private handlers, and
+    /// message boxes closed (their texts kept) so that no test waits on one.
+    /// </summary>
+    public class TestOmgeving : IDisposable
+    {
+        public readonly string mTempDir = Path.Combine(Path.GetTempPath(), "garlenor-test-" + Guid.NewGuid().ToString("N"));
+        public readonly List<string> mMeldingen = new List<string>();
+        private readonly string mOudeLocalDir = Configuratie.mLocalDatabaseDir;
+        private readonly string mOudeParameterDir = Configuratie.mParameterDir;
+        private readonly Timer mSluiter = new Timer();
+
+        public TestOmgeving(int pSpelModus)
+        {
+            Directory.CreateDirectory(mTempDir);
+            Configuratie.mLocalDatabaseDir = mTempDir + Path.DirectorySeparatorChar;
+            Configuratie.mParameterDir = Path.Combine(mTempDir, "Parameters") + Path.DirectorySeparatorChar;
+            Environment.SetEnvironmentVariable("GARLENOR_SERVER_DB", Path.Combine(mTempDir, "server.db"));
+            ManierVanSpelenClass.mSpelModus = pSpelModus;
+            Algemeen.mSpelId = 0;
+            Algemeen.mLoginId = 0;
+            Algemeen.mStartupBordFile = null;
+            Algemeen.mAniFinished = true;
+            typeof(MainformGarlenor).Assembly.GetType("Garlenor.EindeSpel").GetProperty("mEindeSpelGezet").SetValue(null, false);
+
+            // A message box runs its own loop on this thread, in which this timer still ticks.
+            mSluiter.Interval = 50;
+            mSluiter.Tick += delegate
+            {
+                foreach (Form lForm in new List<Form>(EnumForms()))
+                {
+                    if (lForm.GetType().FullName.Contains("MessageBox"))
+                    {
+                        // Mono's message box draws its text itself: it is kept in a string field.
+                        foreach (FieldInfo lVeld in lForm.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                        {
+                            if (lVeld.FieldType == typeof(string)) mMeldingen.Add((string)lVeld.GetValue(lForm));
+                        }
+                        lForm.Close();
+                    }
+                }
+            };
+            mSluiter.Start();
+        }
+
+        private static IEnumerable<Form> EnumForms()
+        {
+            foreach (Form lForm in Application.OpenForms) yield return lForm;
+        }
+
+        public static void Roep(object pObject, string pMethode, params object[] pArgumenten)
+        {
+            pObject.GetType().GetMethod(pMethode, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(pObject, pArgumenten);
+        }
+
+        public static T Veld<T>(object pObject, string pVeld)
+        {
+            return (T)pObject.GetType().GetField(pVeld, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(pObject);
+        }
+
+        /// <summary>Lets the forms and timers run for pMilliseconden.</summary>
+        public static void Wacht(int pMilliseconden)
+        {
+            DateTime lEinde = DateTime.Now.AddMilliseconds(pMilliseconden);
+            while (DateTime.Now < lEinde)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        public void Dispose()
+        {
+            mSluiter.Stop();
+            foreach (Form lForm in new List<Form>(EnumForms())) lForm.Close();
+            Configuratie.mLocalDatabaseDir = mOudeLocalDir;
+            Configuratie.mParameterDir = mOudeParameterDir;
+            Environment.SetEnvironmentVariable("GARLENOR_SERVER_DB", null);
+            try { Directory.Delete(mTempDir, true); } catch (IOException) { }
+        }
+    }
+}
