@@ -50,7 +50,7 @@ namespace Garlenor
             this.textBoxHeaderSpelVerzoeken.Name = "textBoxHeaderSpelVerzoeken";
             this.textBoxHeaderSpelVerzoeken.ReadOnly = true;
             this.textBoxHeaderSpelVerzoeken.Size = new System.Drawing.Size(600, 20);
-            this.textBoxHeaderSpelVerzoeken.TabIndex = 0;
+            this.textBoxHeaderSpelVerzoeken.TabIndex = 5;
             this.textBoxHeaderSpelVerzoeken.Text = "Open spel verzoeken. Klik op een regel om op het verzoek in te gaan of akkoord te geven";
             // 
             // buttonNieuwSpelVerzoek
@@ -58,7 +58,7 @@ namespace Garlenor
             this.buttonNieuwSpelVerzoek.Location = new System.Drawing.Point(12, 36);
             this.buttonNieuwSpelVerzoek.Name = "buttonNieuwSpelVerzoek";
             this.buttonNieuwSpelVerzoek.Size = new System.Drawing.Size(180, 23);
-            this.buttonNieuwSpelVerzoek.TabIndex = 1;
+            this.buttonNieuwSpelVerzoek.TabIndex = 0;
             this.buttonNieuwSpelVerzoek.Text = "Nieuw spel verzoek";
             this.buttonNieuwSpelVerzoek.UseVisualStyleBackColor = true;
             this.buttonNieuwSpelVerzoek.Click += new System.EventHandler(this.buttonNieuwSpelVerzoek_Click);
@@ -72,7 +72,7 @@ namespace Garlenor
             this.dataGridViewSpelVerzoeken.Name = "dataGridViewSpelVerzoeken";
             this.dataGridViewSpelVerzoeken.ReadOnly = true;
             this.dataGridViewSpelVerzoeken.Size = new System.Drawing.Size(600, 200);
-            this.dataGridViewSpelVerzoeken.TabIndex = 2;
+            this.dataGridViewSpelVerzoeken.TabIndex = 1;
             this.dataGridViewSpelVerzoeken.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewSpelVerzoeken_CellMouseClick);
             // 
             // textBoxHeaderMijnSpellen
@@ -82,7 +82,7 @@ namespace Garlenor
             this.textBoxHeaderMijnSpellen.Name = "textBoxHeaderMijnSpellen";
             this.textBoxHeaderMijnSpellen.ReadOnly = true;
             this.textBoxHeaderMijnSpellen.Size = new System.Drawing.Size(600, 20);
-            this.textBoxHeaderMijnSpellen.TabIndex = 3;
+            this.textBoxHeaderMijnSpellen.TabIndex = 6;
             this.textBoxHeaderMijnSpellen.Text = "Mijn lopende spellen. Ga naar het speelbord door op een regel te klikken";
             // 
             // buttonNieuwSpelTegenServer
@@ -90,7 +90,7 @@ namespace Garlenor
             this.buttonNieuwSpelTegenServer.Location = new System.Drawing.Point(12, 306);
             this.buttonNieuwSpelTegenServer.Name = "buttonNieuwSpelTegenServer";
             this.buttonNieuwSpelTegenServer.Size = new System.Drawing.Size(180, 23);
-            this.buttonNieuwSpelTegenServer.TabIndex = 4;
+            this.buttonNieuwSpelTegenServer.TabIndex = 2;
             this.buttonNieuwSpelTegenServer.Text = "Nieuw spel tegen de server";
             this.buttonNieuwSpelTegenServer.UseVisualStyleBackColor = true;
             this.buttonNieuwSpelTegenServer.Click += new System.EventHandler(this.buttonNieuwSpelTegenServer_Click);
@@ -104,7 +104,7 @@ namespace Garlenor
             this.dataGridViewMijnSpellen.Name = "dataGridViewMijnSpellen";
             this.dataGridViewMijnSpellen.ReadOnly = true;
             this.dataGridViewMijnSpellen.Size = new System.Drawing.Size(600, 200);
-            this.dataGridViewMijnSpellen.TabIndex = 5;
+            this.dataGridViewMijnSpellen.TabIndex = 3;
             this.dataGridViewMijnSpellen.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewMijnSpellen_CellMouseClick);
             // 
             // textBoxHeaderSpelers
@@ -114,7 +114,7 @@ namespace Garlenor
             this.textBoxHeaderSpelers.Name = "textBoxHeaderSpelers";
             this.textBoxHeaderSpelers.ReadOnly = true;
             this.textBoxHeaderSpelers.Size = new System.Drawing.Size(260, 20);
-            this.textBoxHeaderSpelers.TabIndex = 6;
+            this.textBoxHeaderSpelers.TabIndex = 7;
             this.textBoxHeaderSpelers.Text = "Spelers. Klik op een speler voor een bericht";
             // 
             // dataGridViewSpelers
@@ -126,7 +126,7 @@ namespace Garlenor
             this.dataGridViewSpelers.Name = "dataGridViewSpelers";
             this.dataGridViewSpelers.ReadOnly = true;
             this.dataGridViewSpelers.Size = new System.Drawing.Size(260, 470);
-            this.dataGridViewSpelers.TabIndex = 7;
+            this.dataGridViewSpelers.TabIndex = 4;
             this.dataGridViewSpelers.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewSpelers_CellMouseClick);
             // 
             // DlgSpelerSpelOverzicht

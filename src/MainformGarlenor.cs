@@ -64,7 +64,14 @@ namespace Garlenor
             // Not modal: Mono ignores the closing of a form that a modal dialog has disabled, and
             // the login closes the splash.
             DlgLogin lDlgLogin = new DlgLogin();
-            lDlgLogin.FormClosed += delegate { ToonSpelInfo(); };
+            lDlgLogin.FormClosed += delegate
+            {
+                ToonSpelInfo();
+                if (ManierVanSpelenClass.mSpelModus == 0 && Algemeen.mLoginId > 0)
+                {
+                    menuItemSpellen_Click(null, null);
+                }
+            };
             lDlgLogin.Show(this);
             if (Algemeen.mStartupBordFile != null)
             {
@@ -115,6 +122,7 @@ namespace Garlenor
 
         private void menuItemSpellen_Click(object sender, EventArgs e)
         {
+            int lSpelIdOpBord = Algemeen.mSpelId;
             Algemeen.mSpelId = 0;
             if (ManierVanSpelenClass.mSpelModus == 2)
             {
@@ -132,6 +140,12 @@ namespace Garlenor
             {
                 Algemeen.LeesDitSpel();
                 OpenSpel();
+            }
+            else if (lSpelIdOpBord > 0)
+            {
+                // Nothing chosen: the game on the board stays, with its own values.
+                Algemeen.mSpelId = lSpelIdOpBord;
+                Algemeen.LeesDitSpel();
             }
         }
 
@@ -468,7 +482,8 @@ namespace Garlenor
         /// </summary>
         private void timerServer_Tick(object sender, EventArgs e)
         {
-            if (ManierVanSpelenClass.mSpelModus != 0 || Algemeen.mLoginId == 0)
+            // While a dialog is open, Algemeen.mSpelId may name a game that is not on the board.
+            if (ManierVanSpelenClass.mSpelModus != 0 || Algemeen.mLoginId == 0 || !Enabled)
             {
                 return;
             }
