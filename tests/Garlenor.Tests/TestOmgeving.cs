@@ -25,6 +25,8 @@ namespace Garlenor.Tests
             Configuratie.mLocalDatabaseDir = mTempDir + Path.DirectorySeparatorChar;
             Configuratie.mParameterDir = Path.Combine(mTempDir, "Parameters") + Path.DirectorySeparatorChar;
             Environment.SetEnvironmentVariable("GARLENOR_SERVER_DB", Path.Combine(mTempDir, "server.db"));
+            // The welcome message's 'do not show again' file lies under the application data.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mTempDir);
             ManierVanSpelenClass.mSpelModus = pSpelModus;
             Algemeen.mSpelId = 0;
             Algemeen.mLoginId = 0;
