@@ -81,6 +81,8 @@ namespace Garlenor
             {         
                 BordStringNieuwBord = Spel.ReadBordStringFromFile(mOpenFileDialog.FileName.ToString());           
             }
+            // A refused file (the message is shown) leaves the standard begin position.
+            if (BordStringNieuwBord == "") BordStringNieuwBord = pBordStringBeginBord;
             return BordStringNieuwBord;
         }
 

@@ -253,7 +253,9 @@ namespace Garlenor
                 return;
             }
             mBordOgl.ReadVolgendBordUitDatabase();
-            if (mBordOgl.mBordOld.mBordNummer == mBordOgl.mBord.MaxBordNummerUitSpelDatabase())
+            // Back at the last board: the board takes moves again as OpenSpel decides.
+            if (mBordOgl.mBordOld.mBordNummer == mBordOgl.mBord.MaxBordNummerUitSpelDatabase()
+                && (ManierVanSpelenClass.mSpelModus == 2 || IkBenAanZet()))
             {
                 HoofdModus.mModusType = ModusType.ZetSlagBlok;
                 new HoofdModusActieBallen(mBordOgl);
@@ -318,6 +320,8 @@ namespace Garlenor
         /// </summary>
         public void OpenSpel()
         {
+            // LeesDitSpel does not set the status: it is read here from the game just read.
+            Algemeen.mStatusSpel = Algemeen.mDataTableDitSpel.Rows[0]["Status"].ToString();
             EindeSpel.mEindeSpelGezet = Algemeen.mStatusSpel == "Einde";
             checkBoxRemise.Checked = false;
             mBordOgl.ReadBordUitDatabase();
@@ -355,6 +359,9 @@ namespace Garlenor
             int lBordNummer = mBordOgl.mBordOld.mBordNummer;
             mBordOgl.AniZetStop();
             mBordOgl.mBord.mKleurAanZet = KleurSpelerWieAanZet.KleurAanZetUitSpeler(Algemeen.mSpeler1Id, Algemeen.mWieAanZetId, Algemeen.mKleurSpeler1);
+            // The stored move is played: the next move's action string starts empty.
+            mBordOgl.mBord.mActieTypeString = null;
+            mBordOgl.mBord.mActieString = null;
             mBordOgl.mBordOld = new Bord(mBordOgl.mBord, Bordconstr_BordNummer.dummy);
             mBordOgl.mBordOld.mBordNummer = lBordNummer;
             ToonSpelInfo();
@@ -458,7 +465,9 @@ namespace Garlenor
             EindeSpelIkMaakRemise lRemise = new EindeSpelIkMaakRemise(checkBoxRemise.Checked);
             KleurSpelerWieAanZet.SetStatusSpelerRemise(checkBoxRemise.Checked);
             new DbaseZonderDataTable().RemiseSpeler(KleurSpelerWieAanZet.StatusWelkeSpelerStringUitLoginId(), checkBoxRemise.Checked ? "Remise" : "");
+            int lMijnKlok = Algemeen.mMijnKlokTijdSeconden;
             Algemeen.IsErEenActieGedaan();
+            Algemeen.mMijnKlokTijdSeconden = lMijnKlok;
             if (Algemeen.mStatusSpeler1 == "Remise" && Algemeen.mStatusSpeler2 == "Remise")
             {
                 MijnEindeSpel(lRemise);
@@ -488,9 +497,10 @@ namespace Garlenor
                 return;
             }
             int lHoogste = Algemeen.GetHoogsteMessageId();
-            if (lHoogste > Algemeen.mHoogsteMessageId)
+            // The first read after the start fills the list without a sound, also when it is empty.
+            if (lHoogste > Algemeen.mHoogsteMessageId || dataGridViewBerichten.DataSource == null)
             {
-                if (Algemeen.mHoogsteMessageId > 0 && ConfiguratieUserSettings.mGeluidBijNieuwBericht)
+                if (dataGridViewBerichten.DataSource != null && ConfiguratieUserSettings.mGeluidBijNieuwBericht)
                 {
                     Geluid.Bestand(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NieuwBericht.wav"));
                 }
@@ -502,7 +512,10 @@ namespace Garlenor
             {
                 return;
             }
+            // The server holds my clock as stored at my last move: my running clock is kept.
+            int lMijnKlok = Algemeen.mMijnKlokTijdSeconden;
             bool lGezet = Algemeen.IsErEenActieGedaan();
+            Algemeen.mMijnKlokTijdSeconden = lMijnKlok;
             if (Algemeen.mStatusSpel == "Einde")
             {
                 TegenSpelerEindeSpel();
@@ -573,7 +586,13 @@ namespace Garlenor
 
         private void LeesBerichten()
         {
-            dataGridViewBerichten.DataSource = new DbaseVulDataTable().GetMyMessages();
+            System.Data.DataTable lBerichten = new DbaseVulDataTable().GetMyMessages();
+            // Algemeen.StuurMessage stores a comma as '~': it is shown as a comma again.
+            foreach (System.Data.DataRow lRij in lBerichten.Rows)
+            {
+                lRij["Bericht"] = lRij["Bericht"].ToString().Replace('~', ',');
+            }
+            dataGridViewBerichten.DataSource = lBerichten;
         }
 
         private void buttonBerichtSturen_Click(object sender, EventArgs e)
