@@ -13,20 +13,6 @@ namespace Garlenor.Tests
     /// </summary>
     public class BordToolsTests
     {
-        private static MainformGarlenor Start()
-        {
-            MainformGarlenor lForm = new MainformGarlenor();
-            lForm.Show();
-            TestOmgeving.Wacht(300);
-            return lForm;
-        }
-
-        private static void WachtOpAnimatie()
-        {
-            for (int i = 0; i < 200 && !Algemeen.mAniFinished; i++) TestOmgeving.Wacht(20);
-            TestOmgeving.Wacht(150);
-        }
-
         private static string Stelling(MainformGarlenor pForm)
         {
             return Spel.BordNaarStringConversie(pForm.mBordOgl.mBord);
@@ -37,7 +23,7 @@ namespace Garlenor.Tests
         {
             using (TestOmgeving lOmgeving = new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 TestOmgeving.Roep(lForm, "menuItemVrijZetten_Click", null, EventArgs.Empty);
                 HoofdModus lModus = lForm.mBordOgl.mHoofdModus;
                 Assert.Equal(HoofdModusType.VrijZetten, lModus.mHoofdModusType);
@@ -98,7 +84,7 @@ namespace Garlenor.Tests
         {
             using (TestOmgeving lOmgeving = new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 string lBestand = Path.Combine(lOmgeving.mTempDir, "a.garlenorStelling");
                 Bord lBord = new Bord(5, 4);
                 Spel.ReadBordUitString(lBord, "ZWSt001?Ze120WZu213ZSt423<");
@@ -112,7 +98,7 @@ namespace Garlenor.Tests
                 // At the start, the file given as the program argument.
                 lForm.Close();
                 Algemeen.mStartupBordFile = lBestand;
-                MainformGarlenor lTweede = Start();
+                MainformGarlenor lTweede = TestOmgeving.StartVenster();
                 Assert.Equal("ZWSt001?Ze120WZu213ZSt423<", Stelling(lTweede));
                 Assert.Empty(lOmgeving.mMeldingen);
             }
@@ -123,7 +109,7 @@ namespace Garlenor.Tests
         {
             using (TestOmgeving lOmgeving = new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 string lBegin = Stelling(lForm);
                 string lGeen = Path.Combine(lOmgeving.mTempDir, "geen.garlenorStelling");
                 File.WriteAllText(lGeen, "GarlenorSpel versie 2.4\nWWSt001<\n");
@@ -144,7 +130,7 @@ namespace Garlenor.Tests
         {
             using (new TestOmgeving(pSpelModus))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 // A game of two moves: white (1,0) to (2,0), black (0,2) to (1,2); white to move,
                 // and online I am black.
                 Algemeen.mLoginId = 47;
@@ -165,7 +151,7 @@ namespace Garlenor.Tests
                 }
                 Algemeen.LeesDitSpel();
                 lForm.OpenSpel();
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
                 Assert.Equal(lBorden[2], Stelling(lForm));
 
                 TestOmgeving.Roep(lForm, "menuItemVolgendBord_Click", null, EventArgs.Empty);
@@ -174,11 +160,11 @@ namespace Garlenor.Tests
 
                 TestOmgeving.Roep(lForm, "menuItemVorigBord_Click", null, EventArgs.Empty);
                 Assert.False(Algemeen.mAniFinished);
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
                 Assert.Equal(lBorden[1].Substring(1), Stelling(lForm).Substring(1));
                 Assert.Equal(HoofdModusType.BordNietActief, lForm.mBordOgl.mHoofdModus.mHoofdModusType);
                 TestOmgeving.Roep(lForm, "menuItemVorigBord_Click", null, EventArgs.Empty);
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
                 Assert.Equal(lBorden[0], Stelling(lForm));
                 TestOmgeving.Roep(lForm, "menuItemVorigBord_Click", null, EventArgs.Empty);
                 Assert.True(Algemeen.mAniFinished);
@@ -188,7 +174,7 @@ namespace Garlenor.Tests
                 {
                     TestOmgeving.Roep(lForm, "menuItemVolgendBord_Click", null, EventArgs.Empty);
                     Assert.False(Algemeen.mAniFinished);
-                    WachtOpAnimatie();
+                    TestOmgeving.WachtOpAnimatie();
                     Assert.Equal(i, lForm.mBordOgl.mBordOld.mBordNummer);
                     Assert.Equal(lBorden[i].Substring(1), Stelling(lForm).Substring(1));
                 }

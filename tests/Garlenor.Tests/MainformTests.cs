@@ -15,14 +15,6 @@ namespace Garlenor.Tests
     /// </summary>
     public class MainformTests
     {
-        private static MainformGarlenor Start()
-        {
-            MainformGarlenor lForm = new MainformGarlenor();
-            lForm.Show();
-            TestOmgeving.Wacht(300);
-            return lForm;
-        }
-
         /// <summary>The pixel of the GL control under the board point (x, y, z).</summary>
         private static Point Scherm(MainformGarlenor pForm, double x, double y, double z)
         {
@@ -58,12 +50,6 @@ namespace Garlenor.Tests
             TestOmgeving.Roep(pForm, "glControl1_MouseUp", null, lArgs);
         }
 
-        private static void WachtOpAnimatie()
-        {
-            for (int i = 0; i < 200 && !Algemeen.mAniFinished; i++) TestOmgeving.Wacht(20);
-            TestOmgeving.Wacht(150);
-        }
-
         [Fact]
         public void Start_BordUitInstellingen_DoorgaanZonderLoginKiestLokaal()
         {
@@ -76,7 +62,7 @@ namespace Garlenor.Tests
                 ConfiguratieUserSettings.mYMax = 4;
                 try
                 {
-                    MainformGarlenor lForm = Start();
+                    MainformGarlenor lForm = TestOmgeving.StartVenster();
                     Assert.Equal(7, Bord.mXMax);
                     Assert.Equal(6, Bord.mYMax);
                     Assert.Equal(8, lForm.mBordOgl.mBord.GetStukkenUitMVeld().Count);
@@ -100,7 +86,7 @@ namespace Garlenor.Tests
         {
             using (new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 BordOgl lBordOgl = lForm.mBordOgl;
 
                 Assert.Equal(Algemeen.GetStukId(0, 0), lForm.SelectAt(SchermVeld(lForm, 0, 0, lBordOgl.mStukH / 2).X, SchermVeld(lForm, 0, 0, lBordOgl.mStukH / 2).Y));
@@ -122,13 +108,13 @@ namespace Garlenor.Tests
         {
             using (new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 DlgSpellenLokaal lDlg = new DlgSpellenLokaal();
                 lDlg.Show();
                 TestOmgeving.Roep(lDlg, "buttonNieuwSpel_Click", null, EventArgs.Empty);
                 Algemeen.LeesDitSpel();
                 lForm.OpenSpel();
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
 
                 // White: the piece on (1,0), then its ball on (2,0) in stand 5.
                 Klik(lForm, SchermVeld(lForm, 1, 0, lForm.mBordOgl.mStukH / 2));
@@ -150,7 +136,7 @@ namespace Garlenor.Tests
 
                 // Opened again, the game shows the position after the last move, white to move.
                 lForm.OpenSpel();
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
                 Assert.IsType<Stuk>(lForm.mBordOgl.mBord.mVeld[1, 2]);
                 Assert.Null(lForm.mBordOgl.mBord.mVeld[0, 2]);
                 Assert.Equal(Kleur.Wit, lForm.mBordOgl.mBord.mKleurAanZet);
@@ -162,13 +148,13 @@ namespace Garlenor.Tests
         {
             using (TestOmgeving lOmgeving = new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 Algemeen.mWieAanZetId = 46;
                 Spel.ZetNieuwSpelInDatabase(46, 47, 900);
                 new DbaseZonderDataTable().UitnodigingUpdateNieuwBord("WWSt100<");
                 Algemeen.LeesDitSpel();
                 lForm.OpenSpel();
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
 
                 Klik(lForm, SchermVeld(lForm, 1, 0, lForm.mBordOgl.mStukH / 2));
                 Klik(lForm, SchermActieBal(lForm, 2, 0, 5));
@@ -188,7 +174,7 @@ namespace Garlenor.Tests
         {
             using (new TestOmgeving(2))
             {
-                MainformGarlenor lForm = Start();
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
                 double lRotX = ConfiguratieUserSettings.mRotX;
                 double lZoom = ConfiguratieUserSettings.mZoom;
                 new HoofdModusBordBewegen(lForm.mBordOgl);

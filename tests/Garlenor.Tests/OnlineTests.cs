@@ -16,9 +16,7 @@ namespace Garlenor.Tests
     {
         private static MainformGarlenor StartOnline(int pLoginId)
         {
-            MainformGarlenor lForm = new MainformGarlenor();
-            lForm.Show();
-            TestOmgeving.Wacht(300);
+            MainformGarlenor lForm = TestOmgeving.StartVenster();
             // Closed before the login is set: closing it then opens no game overview.
             Application.OpenForms["DlgLogin"].Close();
             TestOmgeving.Veld<Timer>(lForm, "timerServer").Stop();
@@ -36,13 +34,7 @@ namespace Garlenor.Tests
             Spel.ZetNieuwSpelInDatabase(46, 47, 900);
             Algemeen.LeesDitSpel();
             pForm.OpenSpel();
-            WachtOpAnimatie();
-        }
-
-        private static void WachtOpAnimatie()
-        {
-            for (int i = 0; i < 200 && !Algemeen.mAniFinished; i++) TestOmgeving.Wacht(20);
-            TestOmgeving.Wacht(150);
+            TestOmgeving.WachtOpAnimatie();
         }
 
         private static DataRow SpelRij()
@@ -165,7 +157,7 @@ namespace Garlenor.Tests
                 WMPLib.WindowsMediaPlayer.mLaatstGespeeld = null;
 
                 TestOmgeving.Roep(lForm, "timerServer_Tick", null, EventArgs.Empty);
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
                 Assert.IsType<Stuk>(lForm.mBordOgl.mBord.mVeld[1, 1]);
                 Assert.Null(lForm.mBordOgl.mBord.mVeld[1, 0]);
                 Assert.Equal(Kleur.Zwart, lForm.mBordOgl.mBord.mKleurAanZet);
@@ -247,7 +239,7 @@ namespace Garlenor.Tests
                 Spel.ZetNieuwSpelInDatabase(46, Algemeen.mServerId, 900);
                 Algemeen.LeesDitSpel();
                 lForm.OpenSpel();
-                WachtOpAnimatie();
+                TestOmgeving.WachtOpAnimatie();
                 TestOmgeving.Roep(lForm, "buttonOpgeven_Click", null, EventArgs.Empty);
 
                 DataTable lResultaten = (DataTable)TestOmgeving.Veld<DataGridView>(new DlgSpelResultaten(), "dataGridViewMijnSpellen").DataSource;

@@ -70,6 +70,21 @@ namespace Garlenor.Tests
             return (T)pObject.GetType().GetField(pVeld, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(pObject);
         }
 
+        /// <summary>The main window as the program starts it.</summary>
+        public static MainformGarlenor StartVenster()
+        {
+            MainformGarlenor lForm = new MainformGarlenor();
+            lForm.Show();
+            Wacht(300);
+            return lForm;
+        }
+
+        public static void WachtOpAnimatie()
+        {
+            for (int i = 0; i < 200 && !Algemeen.mAniFinished; i++) Wacht(20);
+            Wacht(150);
+        }
+
         /// <summary>Lets the forms and timers run for pMilliseconden.</summary>
         public static void Wacht(int pMilliseconden)
         {
