@@ -248,14 +248,18 @@ namespace Garlenor
 
         private void menuItemVolgendBord_Click(object sender, EventArgs e)
         {
-            if (Algemeen.mSpelId == 0 || mBordOgl.mBordOld.mBordNummer >= mBordOgl.mBord.MaxBordNummerUitSpelDatabase())
+            if (Algemeen.mSpelId == 0)
+            {
+                return;
+            }
+            int lLaatsteBordNummer = mBordOgl.mBord.MaxBordNummerUitSpelDatabase();
+            if (mBordOgl.mBordOld.mBordNummer >= lLaatsteBordNummer)
             {
                 return;
             }
             mBordOgl.ReadVolgendBordUitDatabase();
             // Back at the last board: the board takes moves again as OpenSpel decides.
-            if (mBordOgl.mBordOld.mBordNummer == mBordOgl.mBord.MaxBordNummerUitSpelDatabase()
-                && (ManierVanSpelenClass.mSpelModus == 2 || IkBenAanZet()))
+            if (mBordOgl.mBordOld.mBordNummer == lLaatsteBordNummer && BordNeemtZetten())
             {
                 HoofdModus.mModusType = ModusType.ZetSlagBlok;
                 new HoofdModusActieBallen(mBordOgl);
@@ -328,7 +332,7 @@ namespace Garlenor
             mBordOgl.mSpel = new Spel();
             mBordOgl.mSpel.InitBordInSpel(mBordOgl.mBord);
             HoofdModus.mModusType = ModusType.ZetSlagBlok;
-            if (ManierVanSpelenClass.mSpelModus == 2 || IkBenAanZet())
+            if (BordNeemtZetten())
             {
                 new HoofdModusActieBallen(mBordOgl);
             }
@@ -362,8 +366,7 @@ namespace Garlenor
             // The stored move is played: the next move's action string starts empty.
             mBordOgl.mBord.mActieTypeString = null;
             mBordOgl.mBord.mActieString = null;
-            mBordOgl.mBordOld = new Bord(mBordOgl.mBord, Bordconstr_BordNummer.dummy);
-            mBordOgl.mBordOld.mBordNummer = lBordNummer;
+            OnthoudBordVoorDeZet(lBordNummer);
             ToonSpelInfo();
             if (mZetOntvangen)
             {
@@ -374,9 +377,27 @@ namespace Garlenor
             }
         }
 
+        /// <summary>
+        /// Locally the board always takes moves; online only when I am to move.
+        /// </summary>
+        private bool BordNeemtZetten()
+        {
+            return ManierVanSpelenClass.mSpelModus == 2 || IkBenAanZet();
+        }
+
         private bool IkBenAanZet()
         {
             return Algemeen.mSpelId > 0 && !EindeSpel.mEindeSpelGezet && Algemeen.mWieAanZetId == Algemeen.mLoginId;
+        }
+
+        /// <summary>
+        /// The board as it stands is the position before the next move, after stored board
+        /// pBordNummer.
+        /// </summary>
+        private void OnthoudBordVoorDeZet(int pBordNummer)
+        {
+            mBordOgl.mBordOld = new Bord(mBordOgl.mBord, Bordconstr_BordNummer.dummy);
+            mBordOgl.mBordOld.mBordNummer = pBordNummer;
         }
 
         /// <summary>
@@ -399,8 +420,7 @@ namespace Garlenor
             lDbase.InsertBordMetActie(lBordVoor, Spel.BordNaarStringConversie(lBord));
             lDbase.UpdateWieAanZet(Algemeen.mSpelId, Algemeen.mWieAanZetId);
 
-            mBordOgl.mBordOld = new Bord(lBord, Bordconstr_BordNummer.dummy);
-            mBordOgl.mBordOld.mBordNummer = lBordVoor.mBordNummer + 1;
+            OnthoudBordVoorDeZet(lBordVoor.mBordNummer + 1);
             ToonSpelInfo();
 
             if (ManierVanSpelenClass.mSpelModus == 0)
@@ -444,6 +464,18 @@ namespace Garlenor
             MessageBox.Show(this, pEindeSpel.mMessageBoxTekstEindeSpel);
         }
 
+        /// <summary>
+        /// Algemeen.IsErEenActieGedaan, keeping my running clock: the server holds it as stored at
+        /// my last move.
+        /// </summary>
+        private static bool LeesSpelVanDeServer()
+        {
+            int lMijnKlok = Algemeen.mMijnKlokTijdSeconden;
+            bool lGezet = Algemeen.IsErEenActieGedaan();
+            Algemeen.mMijnKlokTijdSeconden = lMijnKlok;
+            return lGezet;
+        }
+
         private void SlaKlokOp()
         {
             if (Algemeen.mLoginId == Algemeen.mSpeler1Id)
@@ -465,9 +497,7 @@ namespace Garlenor
             EindeSpelIkMaakRemise lRemise = new EindeSpelIkMaakRemise(checkBoxRemise.Checked);
             KleurSpelerWieAanZet.SetStatusSpelerRemise(checkBoxRemise.Checked);
             new DbaseZonderDataTable().RemiseSpeler(KleurSpelerWieAanZet.StatusWelkeSpelerStringUitLoginId(), checkBoxRemise.Checked ? "Remise" : "");
-            int lMijnKlok = Algemeen.mMijnKlokTijdSeconden;
-            Algemeen.IsErEenActieGedaan();
-            Algemeen.mMijnKlokTijdSeconden = lMijnKlok;
+            LeesSpelVanDeServer();
             if (Algemeen.mStatusSpeler1 == "Remise" && Algemeen.mStatusSpeler2 == "Remise")
             {
                 MijnEindeSpel(lRemise);
@@ -512,10 +542,7 @@ namespace Garlenor
             {
                 return;
             }
-            // The server holds my clock as stored at my last move: my running clock is kept.
-            int lMijnKlok = Algemeen.mMijnKlokTijdSeconden;
-            bool lGezet = Algemeen.IsErEenActieGedaan();
-            Algemeen.mMijnKlokTijdSeconden = lMijnKlok;
+            bool lGezet = LeesSpelVanDeServer();
             if (Algemeen.mStatusSpel == "Einde")
             {
                 TegenSpelerEindeSpel();
@@ -539,12 +566,17 @@ namespace Garlenor
             ToonSpelInfo();
         }
 
+        private static string StatusTegenSpeler()
+        {
+            return (Algemeen.mLoginId == Algemeen.mSpeler1Id) ? Algemeen.mStatusSpeler2 : Algemeen.mStatusSpeler1;
+        }
+
         /// <summary>
         /// The game was ended on the opponent's side: its status tells how.
         /// </summary>
         private void TegenSpelerEindeSpel()
         {
-            string lStatusTegenSpeler = (Algemeen.mLoginId == Algemeen.mSpeler1Id) ? Algemeen.mStatusSpeler2 : Algemeen.mStatusSpeler1;
+            string lStatusTegenSpeler = StatusTegenSpeler();
             EindeSpel lEinde;
             if (lStatusTegenSpeler == "Opgegeven")
                 lEinde = new EindeSpelTegenSpelerGeeftOp();
@@ -626,7 +658,7 @@ namespace Garlenor
             {
                 lTekst += "\r\nSpel " + Algemeen.mSpelId + ": " + Algemeen.mSpeler1Naam + " - " + Algemeen.mSpeler2Naam
                     + "\r\n" + (EindeSpel.mEindeSpelGezet ? "Einde spel" : mBordOgl.mBord.mKleurAanZet + " is aan zet");
-                string lStatusTegenSpeler = (Algemeen.mLoginId == Algemeen.mSpeler1Id) ? Algemeen.mStatusSpeler2 : Algemeen.mStatusSpeler1;
+                string lStatusTegenSpeler = StatusTegenSpeler();
                 if (ManierVanSpelenClass.mSpelModus == 0 && lStatusTegenSpeler == "Remise" && !EindeSpel.mEindeSpelGezet)
                 {
                     lTekst += "\r\nTegenspeler biedt remise aan";
