@@ -167,12 +167,20 @@ namespace Garlenor
         }
 
         /// <summary>
-        /// Returns White only when the logged-in player plays White; otherwise returns Black.
+        /// "Me": the logged-in player, or in local play (a game against yourself) the side to move.
+        /// </summary>
+        public static int MijnSpelerId()
+        {
+            return ManierVanSpelenClass.mSpelModus == 2 ? mWieAanZetId : mLoginId;
+        }
+
+        /// <summary>
+        /// Returns White only when "me" (MijnSpelerId) plays White; otherwise returns Black.
         /// </summary>
         public static Kleur KleurIkGeefOp()
         {
             Kleur ik_geef_op = Kleur.Zwart;
-            if (mSpeler1Id == mLoginId)
+            if (mSpeler1Id == MijnSpelerId())
             {
                 if (mKleurSpeler1 == Kleur.Wit) { ik_geef_op = Kleur.Wit; }
             }

@@ -1198,6 +1198,7 @@ namespace Garlenor
 		public bool BeginBord5x4()
 		{
 			Init(mXMax, mYMax);
+			mKleurAanZet = Kleur.Wit;
 			Stuk stuk = new Stuk(0, 0, true);
 			mVeld[0,0] = stuk;
 			stuk = new Stuk(1, 0, true);

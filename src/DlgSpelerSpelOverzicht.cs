@@ -74,7 +74,7 @@ namespace Garlenor
                 return;
             }
             Algemeen.mSpelId = 0;
-            VulOverzichten();
+            BeginInvoke(new Action(VulOverzichten)); // after the click: Mono's grid still reads the clicked row
         }
 
         private void dataGridViewMijnSpellen_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)

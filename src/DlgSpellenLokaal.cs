@@ -56,13 +56,14 @@ namespace Garlenor
             {
                 VerwijderDitSpel();
 
+                // After the click: Mono's grid still reads the clicked row
                 if (mTypeOverzicht == "einde spellen")
                 {
-                    buttonToonEindeSpellen_Click(null, null);
+                    BeginInvoke(new Action(() => buttonToonEindeSpellen_Click(null, null)));
                 }
                 else
                 {
-                    DlgSpellenLokaal_Load(null, null);
+                    BeginInvoke(new Action(() => DlgSpellenLokaal_Load(null, null)));
                 }
                 return;
             }

@@ -35,7 +35,7 @@ namespace Garlenor
             lDbase.DeleteWelkomstBoodschap();
             // insert new welkomst message
             DbaseZonderDataTable lDbase1 = new DbaseZonderDataTable(); 
-            lDbase1.InsertWelkomstBoodschap(textBoxMessage.Text);
+            lDbase1.InsertWelkomstBoodschap(textBoxMessage.Text.Replace(',', '~')); // rows come back comma-joined
             MessageBox.Show("Boodschap is toegevoegd");
         }
         private void DlgMessage_Load(object sender, EventArgs e)
@@ -48,7 +48,7 @@ namespace Garlenor
             {
                 // Only the first column of the first row is shown. With no stored message the box
                 // stays empty, and sending then stores an empty text.
-                textBoxMessage.Text = lDataTable.Rows[0].ItemArray[0].ToString();
+                textBoxMessage.Text = lDataTable.Rows[0].ItemArray[0].ToString().Replace('~', ',');
             }
         }
         #endregion

@@ -39,7 +39,7 @@ namespace Garlenor
             // lees de welkomst message
             if (lDataTable.Rows.Count > 0)
             {
-                textBoxMessage.Text = lDataTable.Rows[0].ItemArray[0].ToString();
+                textBoxMessage.Text = lDataTable.Rows[0].ItemArray[0].ToString().Replace('~', ',');
             }
             // Must build the same path as buttonNoMessage_Click, or a saved choice is never found
             // and the message keeps showing.
@@ -64,9 +64,8 @@ namespace Garlenor
                 catch { }
             }
             // Exact comparison: any change in the server text, even whitespace, shows the message
-            // again. With no file and no stored message both sides are empty, so the dialog
-            // closes.
-            if (lMessageUitFile == textBoxMessage.Text)
+            // again. With no stored message the dialog closes.
+            if (lDataTable.Rows.Count == 0 || lMessageUitFile == textBoxMessage.Text)
             { Close(); return; } // message hetzelde als in txtfile
         }
         private void buttonNoMessage_Click(object sender, EventArgs e)

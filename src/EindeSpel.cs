@@ -192,7 +192,7 @@ namespace Garlenor
     {
         public EindeSpelIkGeefOp()
         {
-            if (Algemeen.mSpeler1Id == Algemeen.mLoginId)
+            if (Algemeen.mSpeler1Id == Algemeen.MijnSpelerId())
             //Ik ben speler 1
             {
                 Algemeen.mStatusSpeler1 = "Opgegeven";
@@ -342,7 +342,7 @@ namespace Garlenor
     {
         public EindeSpelIkKanGeenActieDoen()
         {
-            if (Algemeen.mSpeler1Id == Algemeen.mLoginId)
+            if (Algemeen.mSpeler1Id == Algemeen.MijnSpelerId())
             //Ik ben speler 1
             {
                 Algemeen.mStatusSpeler1 = "GeenActieMogelijk";

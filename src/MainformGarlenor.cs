@@ -143,9 +143,17 @@ namespace Garlenor
             }
             else if (lSpelIdOpBord > 0)
             {
-                // Nothing chosen: the game on the board stays, with its own values.
+                // Nothing chosen: the game on the board stays, with its own values, unless it was deleted.
                 Algemeen.mSpelId = lSpelIdOpBord;
-                Algemeen.LeesDitSpel();
+                Algemeen.mDataTableDitSpel = new DbaseVulDataTable().GetDitSpel();
+                if (Algemeen.mDataTableDitSpel.Rows.Count > 0)
+                {
+                    Algemeen.VulGlobalSpelVariabelen();
+                    return;
+                }
+                Algemeen.mSpelId = 0;
+                new HoofdModusBordNietActief(mBordOgl);
+                ToonSpelInfo();
             }
         }
 

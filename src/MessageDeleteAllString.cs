@@ -5,13 +5,13 @@ namespace Garlenor
     public class MessageDeleteAllString : SqlString
     {
         /// <summary>
-        /// Deletes every message addressed to the logged-in player.
+        /// Deletes every message in the logged-in player's own list (those he owns).
         /// </summary>
         public MessageDeleteAllString() 
         {
             mSqlString = string.Format(
                 @" delete from Messages
-                                          where SpelerId = {0}",
+                                          where OwnerId = {0}",
                 Algemeen.mLoginId);
         }
 

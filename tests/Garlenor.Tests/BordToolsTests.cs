@@ -95,6 +95,10 @@ namespace Garlenor.Tests
                 Assert.Equal(Kleur.Zwart, lForm.mBordOgl.mBord.mKleurAanZet);
                 Assert.Equal(0, lForm.mBordOgl.mBordOld.mBordNummer);
 
+                // Beginstelling: the begin pieces, White to move.
+                TestOmgeving.Roep(lForm, "menuItemBeginStelling_Click", null, EventArgs.Empty);
+                Assert.Equal(Algemeen.mBordStringNieuwBordWitAanZet, Stelling(lForm));
+
                 // At the start, the file given as the program argument.
                 lForm.Close();
                 Algemeen.mStartupBordFile = lBestand;

@@ -170,6 +170,81 @@ namespace Garlenor.Tests
         }
 
         [Fact]
+        public void Spellen_LaatsteRijEnHetSpelOpHetBordVerwijderd_ProgrammaGaatDoorZonderSpel()
+        {
+            using (new TestOmgeving(2))
+            {
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
+                for (int i = 0; i < 3; i++)
+                {
+                    Algemeen.mWieAanZetId = 46;
+                    Spel.ZetNieuwSpelInDatabase(46, 47, 900);
+                }
+                Algemeen.LeesDitSpel(); // the newest game, on the board
+                lForm.OpenSpel();
+                TestOmgeving.WachtOpAnimatie();
+                int lSpelOpBord = Algemeen.mSpelId;
+
+                Exception lFout = null;
+                string lOverigeSpellen = "";
+                TestOmgeving.ZodraOpen("DlgSpellenLokaal", delegate (Form lDlg)
+                {
+                    DataGridView lGrid = TestOmgeving.Veld<DataGridView>(lDlg, "dataGridViewMijnSpellen");
+                    try
+                    {
+                        TestOmgeving.KlikOpCel(lGrid, 5, 2); // the last row: the oldest game
+                        TestOmgeving.Wacht(100);
+                        TestOmgeving.KlikOpCel(lGrid, 5, 0); // the game on the board
+                        TestOmgeving.Wacht(100);
+                        foreach (DataGridViewRow lRij in lGrid.Rows) lOverigeSpellen += lRij.Cells[0].Value + ";";
+                    }
+                    catch (Exception e) { lFout = e; }
+                    lDlg.Close();
+                });
+                TestOmgeving.Roep(lForm, "menuItemSpellen_Click", null, EventArgs.Empty);
+
+                Assert.Null(lFout);
+                Assert.Equal((lSpelOpBord - 1) + ";", lOverigeSpellen);
+                Assert.Equal(1, new DbaseVulDataTable().GetMijnSpellen(46).Rows.Count);
+                Assert.Equal(0, Algemeen.mSpelId);
+                Assert.Equal(HoofdModusType.BordNietActief, lForm.mBordOgl.mHoofdModus.mHoofdModusType);
+                Assert.Equal("Lokaal", TestOmgeving.Veld<Label>(lForm, "labelSpelInfo").Text);
+            }
+        }
+
+        [Fact]
+        public void LokaalSpel_DeKantDieAanZetIsGeeftOp()
+        {
+            using (TestOmgeving lOmgeving = new TestOmgeving(2))
+            {
+                MainformGarlenor lForm = TestOmgeving.StartVenster();
+                string[] lEinde = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    Algemeen.mWieAanZetId = 46;
+                    Spel.ZetNieuwSpelInDatabase(46, 47, 900);
+                    Algemeen.LeesDitSpel();
+                    lForm.OpenSpel();
+                    TestOmgeving.WachtOpAnimatie();
+                    if (i == 1)
+                    {
+                        // White's first move: Black is to move.
+                        Klik(lForm, SchermVeld(lForm, 1, 0, lForm.mBordOgl.mStukH / 2));
+                        Klik(lForm, SchermActieBal(lForm, 2, 0, 5));
+                    }
+                    TestOmgeving.Roep(lForm, "buttonOpgeven_Click", null, EventArgs.Empty);
+                    DataRow lSpel = new DbaseVulDataTable().GetDitSpel().Rows[0];
+                    lEinde[i] = lSpel["StatusSpeler1"] + "|" + lSpel["StatusSpeler2"] + "|" + lSpel["PuntenSpeler1"] + "|" + lSpel["PuntenSpeler2"];
+                }
+
+                Assert.Contains("Einde spel. Wit geeft op.\r\nWit 0 punten\r\nZwart 4 punten", lOmgeving.mMeldingen);
+                Assert.Equal("Opgegeven||0|4", lEinde[0]);
+                Assert.Contains("Einde spel. Zwart geeft op.\r\nWit 4 punten\r\nZwart 0 punten", lOmgeving.mMeldingen);
+                Assert.Equal("|Opgegeven|4|0", lEinde[1]);
+            }
+        }
+
+        [Fact]
         public void KantelenEnZoomen_BlijvenInDeInstellingen()
         {
             using (new TestOmgeving(2))

@@ -209,10 +209,13 @@ namespace Garlenor.Tests
                 TestOmgeving.Roep(lForm, "timerServer_Tick", null, EventArgs.Empty);
                 Assert.Equal(0, lGrid.Rows.Count);
 
-                // 46 sends two messages to 47, as DlgStuurBericht does.
+                // 46 sends two messages to 47 and 47 one to 46, as DlgStuurBericht does: a copy for each.
                 WMPLib.WindowsMediaPlayer.mLaatstGespeeld = null;
-                Algemeen.StuurMessage(47, 46, 47, "Hallo, Mezelf");
-                Algemeen.StuurMessage(47, 46, 47, "Nog een");
+                foreach (string lTekst in new[] { "Hallo, Mezelf", "Nog een" })
+                {
+                    Algemeen.StuurMessage(47, 46, 47, lTekst);
+                    Algemeen.StuurMessage(47, 46, 46, lTekst);
+                }
                 TestOmgeving.Roep(lForm, "timerServer_Tick", null, EventArgs.Empty);
                 Assert.Equal(2, lGrid.Rows.Count);
                 Assert.StartsWith("Hallo, Mezelf [", lGrid.Rows[0].Cells["Bericht"].Value.ToString());
@@ -223,8 +226,46 @@ namespace Garlenor.Tests
                 Assert.Equal(1, lGrid.Rows.Count);
                 Assert.StartsWith("Nog een", lGrid.Rows[0].Cells["Bericht"].Value.ToString());
 
+                Algemeen.StuurMessage(46, 47, 46, "Ook hallo");
+                Algemeen.StuurMessage(46, 47, 47, "Ook hallo");
                 TestOmgeving.Roep(lForm, "buttonAlleBerichtenVerwijderen_Click", null, EventArgs.Empty);
                 Assert.Equal(0, lGrid.Rows.Count);
+                Algemeen.mLoginId = 46; // his own copies stay
+                Assert.Equal(3, new DbaseVulDataTable().GetMyMessages().Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void WelkomstBoodschap_MetKommaGetoond_VerborgenEnVerwijderdGeenDialoog()
+        {
+            using (new TestOmgeving(0))
+            {
+                DlgWelkomstBoodschap lBeheer = new DlgWelkomstBoodschap();
+                lBeheer.Show();
+                TestOmgeving.Veld<TextBox>(lBeheer, "textBoxMessage").Text = "Welkom, speler";
+                TestOmgeving.Roep(lBeheer, "buttonVerstuurMessage_Click", null, EventArgs.Empty);
+
+                // The next start shows it whole, and the user hides it.
+                string lGetoond = null;
+                TestOmgeving.ZodraOpen("DlgWelkomstBoodschapOfNiet", delegate (Form lDlg)
+                {
+                    lGetoond = TestOmgeving.Veld<TextBox>(lDlg, "textBoxMessage").Text;
+                    TestOmgeving.Roep(lDlg, "buttonNoMessage_Click", null, EventArgs.Empty);
+                });
+                TestOmgeving.StartVenster().Close();
+                Assert.Equal("Welkom, speler", lGetoond);
+
+                // Deleted on the server: no welcome dialog at the next start.
+                TestOmgeving.Roep(lBeheer, "buttonVerwijderBoodschap_Click", null, EventArgs.Empty);
+                lGetoond = null;
+                Timer lTimer = TestOmgeving.ZodraOpen("DlgWelkomstBoodschapOfNiet", delegate (Form lDlg)
+                {
+                    lGetoond = "getoond";
+                    lDlg.Close();
+                });
+                TestOmgeving.StartVenster();
+                lTimer.Stop();
+                Assert.Null(lGetoond);
             }
         }
 

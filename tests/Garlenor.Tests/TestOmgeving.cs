@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -77,6 +78,32 @@ namespace Garlenor.Tests
             lForm.Show();
             Wacht(300);
             return lForm;
+        }
+
+        /// <summary>A mouse click on a grid cell, through the grid's own mouse handling.</summary>
+        public static void KlikOpCel(DataGridView pGrid, int pKolom, int pRij)
+        {
+            Rectangle lCel = pGrid.GetCellDisplayRectangle(pKolom, pRij, false);
+            MouseEventArgs lArgs = new MouseEventArgs(MouseButtons.Left, 1, lCel.X + lCel.Width / 2, lCel.Y + lCel.Height / 2, 0);
+            foreach (string lMethode in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(DataGridView).GetMethod(lMethode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pGrid, new object[] { lArgs });
+            }
+        }
+
+        /// <summary>Runs pActie on the form pNaam once it is open, e.g. inside its ShowDialog.</summary>
+        public static Timer ZodraOpen(string pNaam, Action<Form> pActie)
+        {
+            Timer lTimer = new Timer { Interval = 50 };
+            lTimer.Tick += delegate
+            {
+                Form lForm = Application.OpenForms[pNaam];
+                if (lForm == null || !lForm.Visible) return;
+                lTimer.Stop();
+                pActie(lForm);
+            };
+            lTimer.Start();
+            return lTimer;
         }
 
         public static void WachtOpAnimatie()
