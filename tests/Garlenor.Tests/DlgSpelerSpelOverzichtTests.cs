@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Garlenor;
 using Xunit;
@@ -15,37 +13,29 @@ namespace Garlenor.Tests
         [Fact]
         public void NieuwSpelVerzoek_StaatBijZoekendeSpelers_EnWordtVanZijnRijVerwijderd()
         {
-            string lServerDbOud = Environment.GetEnvironmentVariable("GARLENOR_SERVER_DB");
-            Environment.SetEnvironmentVariable("GARLENOR_SERVER_DB", Path.Combine(Path.GetTempPath(), "GarlenorTest" + Guid.NewGuid().ToString("N") + ".db"));
-            try
+            using (new TestOmgeving(0))
             {
-                ManierVanSpelenClass.mSpelModus = 0;
                 Algemeen.mLoginId = 46;
                 Assert.Equal(0, new DbaseVulDataTable().GetZoekendeSpelers().Rows.Count);
 
                 DlgSpelerSpelOverzicht lDlg = new DlgSpelerSpelOverzicht();
                 lDlg.Show();
-                typeof(DlgSpelerSpelOverzicht).GetMethod("buttonNieuwSpelVerzoek_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(lDlg, new object[] { null, EventArgs.Empty });
+                TestOmgeving.Roep(lDlg, "buttonNieuwSpelVerzoek_Click", null, EventArgs.Empty);
 
                 DataTable lVerzoeken = new DbaseVulDataTable().GetZoekendeSpelers();
+                DataGridView lGrid = TestOmgeving.Veld<DataGridView>(lDlg, "dataGridViewSpelVerzoeken");
                 Assert.Equal(1, lVerzoeken.Rows.Count);
                 Assert.Equal("46", lVerzoeken.Rows[0]["Speler1Id"].ToString());
                 Assert.Equal("", lVerzoeken.Rows[0]["Speler2"].ToString());
                 Assert.Equal("", lVerzoeken.Rows[0]["WieAanZet"].ToString());
-                Assert.Equal(1, ((DataGridView)lDlg.Controls["dataGridViewSpelVerzoeken"]).Rows.Count);
+                Assert.Equal(1, lGrid.Rows.Count);
 
                 // Deleting the only request by clicking its row: the program goes on, the list empties.
                 TestOmgeving.ZodraOpen("DlgSpelVerzoekMuteren", lMuteren => TestOmgeving.Roep(lMuteren, "buttonDeleteThisRecord_Click", null, EventArgs.Empty));
-                TestOmgeving.KlikOpCel((DataGridView)lDlg.Controls["dataGridViewSpelVerzoeken"], 0, 0);
+                TestOmgeving.KlikOpCel(lGrid, 0, 0);
                 TestOmgeving.Wacht(100);
-                Assert.Equal(0, ((DataGridView)lDlg.Controls["dataGridViewSpelVerzoeken"]).Rows.Count);
+                Assert.Equal(0, lGrid.Rows.Count);
                 Assert.Equal(0, new DbaseVulDataTable().GetZoekendeSpelers().Rows.Count);
-                lDlg.Close();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("GARLENOR_SERVER_DB", lServerDbOud);
             }
         }
     }
