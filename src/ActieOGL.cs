@@ -109,7 +109,6 @@ namespace Garlenor
                 zerk = pBordOgl.mBord.Get(zerk.mX, zerk.mY);
 
                 ActieOGLDump dump = new ActieOGLDump(ref pNr, zerk, pBordOgl);
-                zerk.mActieOgl = dump;
             }
             mAniStep = 0;
         }

@@ -312,9 +312,8 @@ namespace Garlenor
 						{
 							pZuil = (Zuil)mVeld[x, y];
 							pZuil.mArrayActies = null;
-							// Only the last zuil in scan order decides this flag; an earlier zuil
-							// that can capture is overwritten by a later one that cannot.
-							pHeftZuilSlagmogelijk = ZuilVullenMetSlagActies(pZuil);
+							// Any zuil that can capture sets this flag.
+							pHeftZuilSlagmogelijk |= ZuilVullenMetSlagActies(pZuil);
 						}
 					}
 				}

@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 
 namespace Garlenor
@@ -54,7 +56,7 @@ namespace Garlenor
             XmlReader reader;
             CheckFile();
 
-            reader = XmlReader.Create(mParameterDir + mUserConfiguratie);
+            using (reader = XmlReader.Create(mParameterDir + mUserConfiguratie))
             while (reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
@@ -88,7 +90,7 @@ namespace Garlenor
                     if (reader.Name == "LoginNaam")
                         mLoginNaam = reader.ReadElementContentAsString();
                     if (reader.Name == "Password")
-                        mPassword = reader.ReadElementContentAsString();
+                        mPassword = Ontsleutel(reader.ReadElementContentAsString());
                     if (reader.Name == "MeldingZetOntvangenForm")
                         mMeldingZetOntvangenForm = bool.Parse(reader.ReadElementContentAsString());
                     if (reader.Name == "MeldingZetOntvangenGeluid")
@@ -117,7 +119,6 @@ namespace Garlenor
                         mYMax = byte.Parse(reader.ReadElementContentAsString());
                 }
             }
-            reader.Close();
             if (mFormLeft < 0 || mFormTop < 0)
             {
                 mFormWidth = 599;
@@ -155,7 +156,7 @@ namespace Garlenor
             if (!String.IsNullOrEmpty(mLoginNaam))
                 WriteXMLRecord(pWriter, "LoginNaam", mLoginNaam);
             if (!String.IsNullOrEmpty(mPassword))
-                WriteXMLRecord(pWriter, "Password", mPassword);
+                WriteXMLRecord(pWriter, "Password", Versleutel(mPassword));
             WriteXMLRecord(pWriter, "MeldingZetOntvangenForm", mMeldingZetOntvangenForm.ToString());
             WriteXMLRecord(pWriter, "MeldingZetOntvangenGeluid", mMeldingZetOntvangenGeluid.ToString());
             WriteXMLRecord(pWriter, "RotX", mRotX.ToString());
@@ -169,6 +170,29 @@ namespace Garlenor
             WriteXMLRecord(pWriter, "UserLevel", mUserLevel.ToString());
             WriteXMLRecord(pWriter, "XMax", mXMax.ToString());
             WriteXMLRecord(pWriter, "YMax", mYMax.ToString());
+        }
+
+        // The password is kept protected for this user (DPAPI), not as plain text.
+        private static string Versleutel(string pPassword)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pPassword), null, DataProtectionScope.CurrentUser));
+        }
+
+        // A value that does not unprotect is the plain text of an older settings file.
+        private static string Ontsleutel(string pPassword)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(pPassword), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException)
+            {
+                return pPassword;
+            }
+            catch (CryptographicException)
+            {
+                return pPassword;
+            }
         }
 
         public static void WriteUserConfiguratieToFile()

@@ -16,8 +16,14 @@ namespace Garlenor
         {
             Algemeen.mSoortHandeling = "ingelogd";
             LoginNaamPasswordString LoginNaamPasswordString = new LoginNaamPasswordString();
-            this.GetDataFromDatabase(LoginNaamPasswordString.mSqlString);
-            Algemeen.mSoortHandeling = "";
+            try
+            {
+                this.GetDataFromDatabase(LoginNaamPasswordString.mSqlString);
+            }
+            finally
+            {
+                Algemeen.mSoortHandeling = "";
+            }
             return this.mDataTable;
         }
 

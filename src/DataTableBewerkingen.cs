@@ -30,7 +30,10 @@ namespace Garlenor
         {
             String NieuweKolomNaam = "Int32_" + pKolomNaam;
 
-            DataColumn NieuweColumn = pDataTable.Columns.Add(NieuweKolomNaam, typeof(Int32), pKolomNaam);
+            // Sorted on a copy, so the caller's table stays as it is; a sorted table has the column.
+            pDataTable = pDataTable.Copy();
+            if (!pDataTable.Columns.Contains(NieuweKolomNaam))
+                pDataTable.Columns.Add(NieuweKolomNaam, typeof(Int32), pKolomNaam);
             pDataTable.DefaultView.Sort = NieuweKolomNaam + " " + pDirection;
             pDataTable = pDataTable.DefaultView.ToTable();
             return pDataTable;

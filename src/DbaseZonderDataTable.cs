@@ -81,6 +81,7 @@ namespace Garlenor
             {         
                 BordStringNieuwBord = Spel.ReadBordStringFromFile(mOpenFileDialog.FileName.ToString());           
             }
+            mOpenFileDialog.Dispose();
             // A refused file (the message is shown) leaves the standard begin position.
             if (BordStringNieuwBord == "") BordStringNieuwBord = pBordStringBeginBord;
             return BordStringNieuwBord;

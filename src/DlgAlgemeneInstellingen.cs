@@ -70,10 +70,13 @@ namespace Garlenor
             // Cancel leaves every value unchanged.
             if (MessageBox.Show(this, "Bordafmetingen worden aangepast en het programma wordt afgesloten. Aangepaste parameter instellingen van het vorige scherm worden niet bewaard, dus doe dat eerst.", "Aanpassen bord afmetingen", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 return;
-            // Byte.Parse accepts only whole numbers from 0 to 255. Any other text throws before
-            // the checks below run.
-            Byte x = Byte.Parse(textBoxAantalVeldenX.Text);
-            Byte y = Byte.Parse(textBoxAantalVeldenY.Text);
+            // Only whole numbers from 0 to 255 are taken; any other text is reported.
+            Byte x, y;
+            if (!Byte.TryParse(textBoxAantalVeldenX.Text, out x) || !Byte.TryParse(textBoxAantalVeldenY.Text, out y))
+            {
+                MessageBox.Show(this, "Breedte en diepte moeten hele getallen van 0 tot en met 255 zijn");
+                return;
+            }
             // Width must be odd and depth even. For example, 9 by 10 passes, while 8 by 10 and 9
             // by 9 are rejected. On a rejection only the failing box is reset to the stored value.
             if ((x % 2) == 0)

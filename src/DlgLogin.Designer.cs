@@ -59,6 +59,7 @@ namespace Garlenor
             // 
             this.textBoxPassword.Location = new System.Drawing.Point(104, 127);
             this.textBoxPassword.Name = "textBoxPassword";
+            this.textBoxPassword.PasswordChar = '*';
             this.textBoxPassword.Size = new System.Drawing.Size(135, 20);
             this.textBoxPassword.TabIndex = 2;
             // 

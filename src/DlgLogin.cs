@@ -56,10 +56,11 @@ namespace Garlenor
                 }
 
                 Close();
+                return;
             }
-            else
+            else if (!CheckVersie())
             {
-                CheckVersie();
+                return;
             }
 
              if (Algemeen.mLoginId==0)
@@ -80,7 +81,7 @@ namespace Garlenor
           }
         }
 
-        private void CheckVersie()
+        private bool CheckVersie()
         {
             DataTable tabelLoginGegevens=null;
             DbaseVulDataTable login = new DbaseVulDataTable();
@@ -90,8 +91,9 @@ namespace Garlenor
             {
                 MessageBox.Show("Deze versie van Garlenor is niet meer geldig, download een nieuwe versie");
                 Close();
-                return;
+                return false;
             }
+            return true;
         }
 
         private void buttonLoginMuteren_Click(object sender, EventArgs e)
@@ -140,9 +142,7 @@ namespace Garlenor
             Form f = Application.OpenForms["DlgOpstarten"];
             if (f != null)
             {
-                Control.CheckForIllegalCrossThreadCalls = false;
-                f.Close();
-                Control.CheckForIllegalCrossThreadCalls = true;
+                f.Invoke(new MethodInvoker(f.Close));
             }
         }
 

@@ -131,6 +131,7 @@ namespace Garlenor
             // 
             this.textBoxPassword.Location = new System.Drawing.Point(128, 138);
             this.textBoxPassword.Name = "textBoxPassword";
+            this.textBoxPassword.PasswordChar = '*';
             this.textBoxPassword.Size = new System.Drawing.Size(189, 20);
             this.textBoxPassword.TabIndex = 2;
             // 

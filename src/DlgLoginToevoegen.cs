@@ -136,6 +136,7 @@ namespace Garlenor
             // 
             this.textBoxPassword.Location = new System.Drawing.Point(106, 122);
             this.textBoxPassword.Name = "textBoxPassword";
+            this.textBoxPassword.PasswordChar = '*';
             this.textBoxPassword.Size = new System.Drawing.Size(242, 20);
             this.textBoxPassword.TabIndex = 2;
             // 

@@ -121,10 +121,16 @@ namespace Garlenor
         {
             bool flag = false;
 
-            // int.Parse throws on an empty or non-numeric clock field, unlike UpdateKlokTijd,
-            // which skips the update.
-            Algemeen.mKlokTijdSecondenSpeler1 = int.Parse(this.textBoxKlokTijdSecondenSpeler1.Text);
-            Algemeen.mKlokTijdSecondenSpeler2 = int.Parse(this.textBoxKlokTijdSecondenSpeler2.Text);
+            // An empty or non-numeric clock field is reported, and nothing is agreed.
+            int lKlokTijdSpeler1, lKlokTijdSpeler2;
+            if (!int.TryParse(this.textBoxKlokTijdSecondenSpeler1.Text, out lKlokTijdSpeler1) ||
+                !int.TryParse(this.textBoxKlokTijdSecondenSpeler2.Text, out lKlokTijdSpeler2))
+            {
+                MessageBox.Show((IWin32Window)this, "Kloktijd moet een getal zijn");
+                return;
+            }
+            Algemeen.mKlokTijdSecondenSpeler1 = lKlokTijdSpeler1;
+            Algemeen.mKlokTijdSecondenSpeler2 = lKlokTijdSpeler2;
 
             DbaseZonderDataTable dbaseZonderDataTable = new DbaseZonderDataTable();
             if (Algemeen.mLoginId == this.mSpeler1Id)

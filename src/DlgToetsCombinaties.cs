@@ -25,6 +25,7 @@ namespace Garlenor
             StreamReader sr = new StreamReader(fileNaam);
             
             textboxHelp.Text = sr.ReadToEnd();
+            sr.Close();
             textboxHelp.ReadOnly = true;
             return;
         }

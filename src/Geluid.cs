@@ -13,8 +13,9 @@ namespace Garlenor
 
         public static void Bestand(String pGeluidsBestand)
         {
-            // A new player is created on every call, and the static field holds only the last one.
-            gWindowsPlayer = new WMPLib.WindowsMediaPlayer();
+            // One player plays every sound.
+            if (gWindowsPlayer == null)
+                gWindowsPlayer = new WMPLib.WindowsMediaPlayer();
             gWindowsPlayer.URL = pGeluidsBestand;
 
             try

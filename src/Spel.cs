@@ -96,14 +96,12 @@ namespace Garlenor
             Basis pBasis = null;
             pBord.mKleurAanZet = KleurSpelerWieAanZet.KleurLetterNaarType(pBordString.Substring(0, 1));
             int iTeller = 1;
-            String tempSub = pBordString.Substring(iTeller, 6);
             while (pBordString.Substring(iTeller, 1) != "<")
             {
+                String tempSub = pBordString.Substring(iTeller, 6);
                 pBasis = Basis.StringToBasis(tempSub);
                 pBord.mVeld[pBasis.mX, pBasis.mY] = pBasis;
                 iTeller += 6;
-                if (pBordString.Substring(iTeller, 1) != "<")
-                    tempSub = pBordString.Substring(iTeller, 6);
             }
         }
 

@@ -140,7 +140,8 @@ namespace Garlenor
         }
     }
     /// <summary>
-    /// Keeps the row and overwrites its name, password and email.
+    /// Keeps the row and overwrites its name and email; the password is cleared (Null), so no
+    /// login matches the row.
     /// </summary>
     public class DeleteSpelerString : SqlString
     {
@@ -150,7 +151,7 @@ namespace Garlenor
             // formats as an empty string.
             mSqlString = string.Format(
                @"   update Speler
-                                            set Naam = 'Ex speler',  [Password] = '{0}', NaamOud = '{0}', EmailAdres = '{1}'
+                                            set Naam = 'Ex speler',  [Password] = Null, NaamOud = '{0}', EmailAdres = '{1}'
                                             where   Id = {2}",
                  Algemeen.mLoginNaam?.Replace("'", "''"), pEmailAdres?.Replace("'", "''"), pLoginId);
         }

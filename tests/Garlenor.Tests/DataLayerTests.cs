@@ -89,6 +89,8 @@ namespace Garlenor.Tests
             new DbaseZonderDataTable().DeleteSpeler(lId, "!p@elders.nl");
             Assert.Equal("Ex speler", new DbaseVulDataTable().GetALogin(lId).Rows[0].ItemArray[0].ToString());
             Assert.Empty(new DBaseLogin("piet", "nieuw").GetLoginIngelogdFromDatabase().Rows);
+            // The old name is no password of the deleted row.
+            Assert.Empty(new DBaseLogin("Ex speler", "piet").GetLoginIngelogdFromDatabase().Rows);
         }
 
         [Theory]
@@ -160,9 +162,11 @@ namespace Garlenor.Tests
             ConfiguratieUserSettings.mFormWidth = 777;
             ConfiguratieUserSettings.mXMax = 7;
             ConfiguratieUserSettings.WriteUserConfiguratieToFile();
+            Assert.DoesNotContain("geheim", File.ReadAllText(Configuratie.mParameterDir + Configuratie.mUserConfiguratie));
 
             ConfiguratieUserSettings.mAutomatischInloggen = false;
             ConfiguratieUserSettings.mLoginNaam = "";
+            ConfiguratieUserSettings.mPassword = "";
             ConfiguratieUserSettings.mRotY = 0;
             ConfiguratieUserSettings.mFormWidth = 1;
             ConfiguratieUserSettings.mXMax = 5;

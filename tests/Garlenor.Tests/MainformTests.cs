@@ -69,6 +69,7 @@ namespace Garlenor.Tests
 
                     Form lLogin = Application.OpenForms["DlgLogin"];
                     Assert.NotNull(lLogin);
+                    Assert.Equal('*', ((TextBox)lLogin.Controls["textBoxPassword"]).PasswordChar);
                     TestOmgeving.Roep(lLogin, "buttonDoorgaanZonderLogin_Click", null, EventArgs.Empty);
                     Assert.Equal(2, ManierVanSpelenClass.mSpelModus);
                     Assert.Null(Application.OpenForms["DlgOpstarten"]);
@@ -241,6 +242,21 @@ namespace Garlenor.Tests
                 Assert.Equal("Opgegeven||0|4", lEinde[0]);
                 Assert.Contains("Einde spel. Zwart geeft op.\r\nWit 4 punten\r\nZwart 0 punten", lOmgeving.mMeldingen);
                 Assert.Equal("|Opgegeven|4|0", lEinde[1]);
+            }
+        }
+
+        [Fact]
+        public void AlgemeneInstellingen_BordmaatGeenGetal_GeeftEenMelding()
+        {
+            using (TestOmgeving lOmgeving = new TestOmgeving(2))
+            {
+                lOmgeving.mAntwoord = DialogResult.OK;
+                DlgAlgemeneInstellingen lDlg = new DlgAlgemeneInstellingen();
+                lDlg.Show();
+                lDlg.Controls["textBoxAantalVeldenX"].Text = "zeven";
+                TestOmgeving.Roep(lDlg, "buttonAanpassenBordXY_Click", null, EventArgs.Empty);
+                Assert.Contains("Breedte en diepte moeten hele getallen van 0 tot en met 255 zijn", lOmgeving.mMeldingen);
+                Assert.Equal(5, ConfiguratieUserSettings.mXMax);
             }
         }
 

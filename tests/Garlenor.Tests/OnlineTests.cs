@@ -86,7 +86,7 @@ namespace Garlenor.Tests
         }
 
         [Fact]
-        public void Verzoek_VanEenAnderVerwijderenOfAkkoordZonderSpeler2_GevenEenMelding()
+        public void Verzoek_VanEenAnderVerwijderenOfAkkoordZonderKloktijdOfSpeler2_GevenEenMelding()
         {
             using (TestOmgeving lOmgeving = new TestOmgeving(0))
             {
@@ -96,7 +96,12 @@ namespace Garlenor.Tests
                 Assert.Contains("U mag alleen uw eigen spel verzoek verwijderen", lOmgeving.mMeldingen);
                 Assert.Equal(1, new DbaseVulDataTable().GetZoekendeSpelers().Rows.Count);
 
-                DlgSpelVerzoekMuteren lDlg = Verzoek(46, lSpelId, "buttonAkkoord_Click");
+                DlgSpelVerzoekMuteren lDlg = Verzoek(46, lSpelId, "DlgMuteerZoekRegel_Load");
+                TestOmgeving.Veld<TextBox>(lDlg, "textBoxKlokTijdSecondenSpeler1").Text = "";
+                TestOmgeving.Roep(lDlg, "buttonAkkoord_Click", null, EventArgs.Empty);
+                Assert.Contains("Kloktijd moet een getal zijn", lOmgeving.mMeldingen);
+
+                lDlg = Verzoek(46, lSpelId, "buttonAkkoord_Click");
                 Assert.Contains("U moet wachten tot speler 2 op dit verzoek ingaat", lOmgeving.mMeldingen);
                 Assert.Equal("", lDlg.mDialogResult);
                 Assert.Equal(1, new DbaseVulDataTable().GetZoekendeSpelers().Rows.Count);

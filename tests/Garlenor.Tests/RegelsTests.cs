@@ -115,10 +115,12 @@ namespace Garlenor.Tests
             Assert.Equal("WSt331?Ze340WZu351", string.Concat(lPromotie.mArrayActies.Cast<Basis>().Select(b => b.BasisToString())));
         }
 
-        [Fact]
-        public void ZuilDieKanSlaan_NeemtDeStukkenHunActies()
+        [Theory]
+        [InlineData("WWZu101ZSt110WSt520<")]
+        [InlineData("WWZu101ZSt110WSt520WZu601<")]   // a later zuil that cannot capture
+        public void ZuilDieKanSlaan_NeemtDeStukkenHunActies(string pStelling)
         {
-            Bord lBord = MaakBord("WWZu101ZSt110WSt520<");
+            Bord lBord = MaakBord(pStelling);
 
             Assert.Empty(Acties(lBord, 5, 2, ActieType.Zet));
             Actie lZuilSlag = (Actie)Assert.Single(((Zuil)lBord.mVeld[1, 0]).mArrayActies);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Garlenor;
@@ -16,6 +17,8 @@ namespace Garlenor.Tests
     {
         public readonly string mTempDir = Path.Combine(Path.GetTempPath(), "garlenor-test-" + Guid.NewGuid().ToString("N"));
         public readonly List<string> mMeldingen = new List<string>();
+        /// <summary>The button a message box is answered with; a box without it is closed.</summary>
+        public DialogResult mAntwoord = DialogResult.None;
         private readonly string mOudeLocalDir = Configuratie.mLocalDatabaseDir;
         private readonly string mOudeParameterDir = Configuratie.mParameterDir;
         private readonly Timer mSluiter = new Timer();
@@ -48,7 +51,8 @@ namespace Garlenor.Tests
                         {
                             if (lVeld.FieldType == typeof(string)) mMeldingen.Add((string)lVeld.GetValue(lForm));
                         }
-                        lForm.Close();
+                        Control lKnop = lForm.Controls.Cast<Control>().FirstOrDefault(k => k is Button && k.Text == mAntwoord.ToString());
+                        if (lKnop == null) lForm.Close(); else ((Button)lKnop).PerformClick();
                     }
                 }
             };
@@ -125,8 +129,9 @@ namespace Garlenor.Tests
 
         public void Dispose()
         {
-            mSluiter.Stop();
+            // A form that asks a question on closing is answered too.
             foreach (Form lForm in new List<Form>(EnumForms())) lForm.Close();
+            mSluiter.Stop();
             Configuratie.mLocalDatabaseDir = mOudeLocalDir;
             Configuratie.mParameterDir = mOudeParameterDir;
             Environment.SetEnvironmentVariable("GARLENOR_SERVER_DB", null);

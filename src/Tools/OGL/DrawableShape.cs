@@ -125,8 +125,8 @@ namespace Tools.OGL
             }
             else
             {
-                // The first call only compiles the list, because ListMode.Compile records without
-                // executing, so nothing is drawn on that call; later calls replay it.
+                // The first call compiles the list and draws it at once (CompileAndExecute); later
+                // calls replay it.
                 if (DisplayListHandle == 0)
                 {
 
@@ -140,7 +140,7 @@ namespace Tools.OGL
                     // The list is built once; later changes to VertexArray or IndexArray are not
                     // seen until Dispose resets the handle.
                     DisplayListHandle = GL.GenLists(1);
-                    GL.NewList(DisplayListHandle, ListMode.Compile);
+                    GL.NewList(DisplayListHandle, ListMode.CompileAndExecute);
                     DrawBalVertexArray();
                     GL.EndList();
                 }
