@@ -30,7 +30,8 @@ namespace Garlenor
         {
             String NieuweKolomNaam = "Int32_" + pKolomNaam;
 
-            // Sorted on a copy, so the caller's table stays as it is; a sorted table has the column.
+            // Sorted on a copy, so the caller's table stays as it is; a table that an earlier sort
+            // returned has the column already.
             pDataTable = pDataTable.Copy();
             if (!pDataTable.Columns.Contains(NieuweKolomNaam))
                 pDataTable.Columns.Add(NieuweKolomNaam, typeof(Int32), pKolomNaam);
